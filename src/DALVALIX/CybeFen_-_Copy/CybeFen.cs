@@ -48,7 +48,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _getFiberPtrId();
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void _amsg_exit(int message);
@@ -57,375 +57,375 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern void __security_init_cookie();
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("kernel32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void Sleep(uint dwMilliseconds);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcm90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void ThrowModuleLoadException(string errorMessage, Exception e);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcm90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void ThrowModuleLoadException(string message);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcm90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void ThrowNativeFailure();
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcm90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void ThrowNestedModuleLoadException(Exception innerException, Exception outerException);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcm90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void RegisterModuleUninitializer(EventHandler process_exit);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void _cexit();
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void terminate();
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcp90", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.NativeBlock* ConstructBlock(std.NativeBlock* __this, std.NativeBlock* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcp90", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DestroyBlock(std.NativeBlock* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcp90", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe sbyte* GetBlockText(std.NativeBlock* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* @new(uint bytes);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void delete(void* voidPointer);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DeleteArray(void* pointer);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.exception* ConstructException(std.exception* __this, std.exception* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DestroyException(std.exception* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _encode_pointer(void* ptr);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _decode_pointer(void* ptr);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _encoded_null();
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* exceptionPointers);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int __CxxQueryExceptionSize();
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __CxxDetectRethrow(void* exceptionPointers);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("kernel32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int CloseHandle(void* hObject);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void __CxxUnregisterExceptionObject(void* storage, int rethrow);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __CxxExceptionFilter(void* exception, void* type, int adjectives, void* buffer);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("kernel32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int CreateProcessA(sbyte* lpApplicationName, sbyte* lpCommandLine, _SECURITY_ATTRIBUTES* lpProcessAttributes, _SECURITY_ATTRIBUTES* lpThreadAttributes, int bInheritHandles, uint dwCreationFlags, void* lpEnvironment, sbyte* lpCurrentDirectory, _STARTUPINFOA* lpStartupInfo, _PROCESS_INFORMATION* lpProcessInformation);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __CxxRegisterExceptionObject(void* exceptionPointers, void* storage);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe sbyte* GetExceptionText(std.exception* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcp90", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.NativeBlock* ConstructBlock(std.NativeBlock* __this, sbyte* _Ntctarg);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void _CxxThrowException(void* pExceptionObject, _s__ThrowInfo* pThrowInfo);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void _invalid_parameter_noinfo();
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.exception* ConstructException(std.exception* __this, sbyte** _Message);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.exception* ConstructException(std.exception* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int _itoa_s(int _Value, sbyte* _Buffer, uint _BufferCount, int _Radix);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("kernel32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int Process32NextW(void* hSnapshot, tagPROCESSENTRY32W* lppe);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("kernel32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* OpenProcess(uint dwDesiredAccess, int bInheritHandle, uint dwProcessId);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int _wcsicmp(char* _String1, char* _String2);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("kernel32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void OutputDebugStringW(char* lpOutputString);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("kernel32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int Process32FirstW(void* hSnapshot, tagPROCESSENTRY32W* lppe);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("kernel32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint GetProcessId(void* Process);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("kernel32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* CreateToolhelp32Snapshot(uint dwFlags, uint th32ProcessID);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("kernel32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int TerminateProcess(void* hProcess, uint uExitCode);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("kernel32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint WaitForSingleObject(void* hHandle, uint dwMilliseconds);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("kernel32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* OpenMutexA(uint dwDesiredAccess, int bInheritHandle, sbyte* lpName);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("kernel32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int UnmapViewOfFile(void* lpBaseAddress);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("kernel32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* MapViewOfFile(void* hFileMappingObject, uint dwDesiredAccess, uint dwFileOffsetHigh, uint dwFileOffsetLow, uint dwNumberOfBytesToMap);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("kernel32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int ReleaseMutex(void* hMutex);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("kernel32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* CreateFileMappingA(void* hFile, _SECURITY_ATTRIBUTES* lpFileMappingAttributes, uint flProtect, uint dwMaximumSizeHigh, uint dwMaximumSizeLow, sbyte* lpName);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("kernel32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* CreateMutexA(_SECURITY_ATTRIBUTES* lpMutexAttributes, int bInitialOwner, sbyte* lpName);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("kernel32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void OutputDebugStringA(sbyte* lpOutputString);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe sbyte* strncat(sbyte* _Destination, sbyte* _Source, uint _Count);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe sbyte* itoa(int _Value, sbyte* _Buffer, int _Radix);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe sbyte* strncpy(sbyte* _Destination, sbyte* _Source, uint _Count);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcp90", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.NativeBlock* ConstructBlock(std.NativeBlock* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("kernel32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* CreateMutexW(_SECURITY_ATTRIBUTES* lpMutexAttributes, int bInitialOwner, char* lpName);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DestroyCimMap(dsdk.CCIMMAP* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CBootDevice* AssignBootDevice(dsdk.CBootDevice* __this, dsdk.CBootDevice* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int vsprintf_s(sbyte* _Buffer, uint _BufferCount, sbyte* _Format, sbyte* _ArgList);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DestroyBootDevice(dsdk.CBootDevice* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CBootDevice* CopyBootDevice(dsdk.CBootDevice* __this, dsdk.CBootDevice* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("ws2_32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int send(uint s, sbyte* buf, int len, int flags);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int PrepareUsbPacket(_USBInfo* pInfo);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe bool ProcessUsbHeader(_USBInfo* pInfo);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe bool ProcessUsbPayload(_USBInfo* pInfo);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("ws2_32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int recv(uint s, sbyte* buf, int len, int flags);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("ws2_32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __WSAFDIsSet(uint fd, fd_set* set);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("ws2_32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int select(int nfds, fd_set* readfds, fd_set* writefds, fd_set* exceptfds, timeval* timeout);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("ws2_32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int connect(uint s, sockaddr* name, int namelen);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("ws2_32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint inet_addr(sbyte* cp);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("ws2_32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern ushort htons(ushort hostshort);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("ws2_32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int setsockopt(uint s, int level, int optname, sbyte* optval, int optlen);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("ws2_32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint WSASocketW(int af, int type, int protocol, _WSAPROTOCOL_INFOW* lpProtocolInfo, uint g, uint dwFlags);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe bool SetUsbInfoValue(_USBInfo* pInfo, int val);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void free(void* pMemoryBlock);
@@ -434,375 +434,375 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* AllocateNative(uint bytes);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe bool GetTextRedirectionLines(dsdk.CTextRedirection* __this, std.be* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.NativeBlock* GetTextRedirectionText(dsdk.CTextRedirection* __this, std.NativeBlock* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint GetBootOrderCount(dsdk.CBootConfig* __this, std.bx* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.NativeBlock* GetBootDeviceName(dsdk.CBootDevice* __this, std.NativeBlock* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.bx* GetBootOrder(dsdk.CBootConfig* __this, std.bx* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe bool IsBootConfigActive(dsdk.CBootConfig* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DestroyBootConfig(dsdk.CBootConfig* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CBootConfig* DereferenceBootConfig(dsdk.CBootConfig.iterator* __this, dsdk.CBootConfig* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CBootConfig.iterator* EndBootConfigs(dsdk.CBootConfig.iterator* result);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe bool BootConfigIteratorNotEqual(dsdk.CBootConfig.iterator* __this, dsdk.CBootConfig.iterator* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CBootConfig.iterator* NextBootConfig(dsdk.CBootConfig.iterator* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DestroyBootConfigIterator(dsdk.CBootConfig.iterator* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CBootConfig.iterator* EnumerateBootConfigs(dsdk.CBootConfig.iterator* result, dsdk.IClient* cui, [MarshalAs(UnmanagedType.U1)] bool follow_on);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe _iobuf* __iob_func();
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.NativeBlock* GetProfileName(dsdk.CRegisteredProfile* __this, std.NativeBlock* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DestroyRegisteredProfile(dsdk.CRegisteredProfile* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CRegisteredProfile* DereferenceRegisteredProfile(dsdk.CRegisteredProfile.iterator* __this, dsdk.CRegisteredProfile* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CRegisteredProfile.iterator* EndRegisteredProfiles(dsdk.CRegisteredProfile.iterator* result);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe bool RegisteredProfileIteratorNotEqual(dsdk.CRegisteredProfile.iterator* __this, dsdk.CRegisteredProfile.iterator* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CRegisteredProfile.iterator* NextRegisteredProfile(dsdk.CRegisteredProfile.iterator* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DestroyRegisteredProfileIterator(dsdk.CRegisteredProfile.iterator* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CRegisteredProfile.iterator* EnumerateRegisteredProfiles(dsdk.CRegisteredProfile.iterator* result, dsdk.IClient* cui, [MarshalAs(UnmanagedType.U1)] bool follow_on);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DestroyUsbRedirection(dsdk.CUSBRedirection* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CUSBRedirection.iterator* NextUsbRedirection(dsdk.CUSBRedirection.iterator* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int StartUsbRedirection(dsdk.CUSBRedirection* __this, std.NativeBlock* string0, std.NativeBlock* string1);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("ws2_32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int WSAStartup(ushort wVersionRequired, WSAData* lpWSAData);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* malloc(uint bytes);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint GetUsbRedirectionState(dsdk.CUSBRedirection* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int GetUsbRedirectionStatus(dsdk.CUSBRedirection* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void StopUsbRedirection(dsdk.CUSBRedirection* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void ResetUsbRedirection(dsdk.CUSBRedirection* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CUSBRedirection* DereferenceUsbRedirection(dsdk.CUSBRedirection.iterator* __this, dsdk.CUSBRedirection* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.NativeBlock* GetUsbRedirectionName(dsdk.CUSBRedirection* __this, std.NativeBlock* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcp90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe bool BlockEquals(std.NativeBlock* __this, sbyte* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DestroyUsbRedirectionIterator(dsdk.CUSBRedirection.iterator* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CUSBRedirection.iterator* EndUsbRedirections(dsdk.CUSBRedirection.iterator* result);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe bool UsbRedirectionIteratorNotEqual(dsdk.CUSBRedirection.iterator* __this, dsdk.CUSBRedirection.iterator* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CUSBRedirection.iterator* EnumerateUsbRedirections(dsdk.CUSBRedirection.iterator* result, dsdk.IClient* cui, [MarshalAs(UnmanagedType.U1)] bool follow_on);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe sbyte* strstr(sbyte* _Str, sbyte* _SubStr);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void StopTextRedirection(dsdk.CTextRedirection* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void StartTextRedirection(dsdk.CTextRedirection* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void SendTextRedirection(dsdk.CTextRedirection* __this, std.NativeBlock* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.NativeBlock* ReceiveTextRedirection(dsdk.CTextRedirection* __this, std.NativeBlock* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DestroyTextRedirection(dsdk.CTextRedirection* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CTextRedirection* DereferenceTextRedirection(dsdk.CTextRedirection.iterator* __this, dsdk.CTextRedirection* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CTextRedirection.iterator* NextTextRedirection(dsdk.CTextRedirection.iterator* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CTextRedirection.iterator* EndTextRedirections(dsdk.CTextRedirection.iterator* result);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe bool TextRedirectionIteratorNotEqual(dsdk.CTextRedirection.iterator* __this, dsdk.CTextRedirection.iterator* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CTextRedirection.iterator* EnumerateTextRedirections(dsdk.CTextRedirection.iterator* result, dsdk.IClient* cui, [MarshalAs(UnmanagedType.U1)] bool follow_on);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe ushort GetPowerState(dsdk.CComputerSystem* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint GetEnabledState(dsdk.CComputerSystem* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint GetRequestedState(dsdk.CComputerSystem* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint GetEnabledDefault(dsdk.CComputerSystem* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint GetHealthState(dsdk.CComputerSystem* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint GetOperationalStatus(dsdk.CComputerSystem* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.NativeBlock* GetComputerSystemName(dsdk.CComputerSystem* __this, std.NativeBlock* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DestroyComputerSystem(dsdk.CComputerSystem* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CComputerSystem* DereferenceComputerSystem(dsdk.CComputerSystem.iterator* __this, dsdk.CComputerSystem* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CComputerSystem.iterator* EndComputerSystems(dsdk.CComputerSystem.iterator* result);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe bool ComputerSystemIteratorNotEqual(dsdk.CComputerSystem.iterator* __this, dsdk.CComputerSystem.iterator* __that);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CComputerSystem.iterator* NextComputerSystem(dsdk.CComputerSystem.iterator* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CComputerSystem.iterator* EnumerateComputerSystems(dsdk.CComputerSystem.iterator* result, dsdk.IClient* cui, [MarshalAs(UnmanagedType.U1)] bool follow_on);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.IClient* GetCimClient(dsdk.CCIMMAP* __this, dsdk.CSubject* pSubject);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CCIMMAP* ConstructCimMap(dsdk.CCIMMAP* __this, std.NativeBlock* string0, std.NativeBlock* string1);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dsdk.CSubject* ConstructSubject(dsdk.CSubject* __this, std.NativeBlock* model, sbyte* build, std.NativeBlock* bootversion, std.NativeBlock* mgmtmacaddr, uint flags);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DestroyTextRedirectionIterator(dsdk.CTextRedirection.iterator* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DestroyComputerSystemIterator(dsdk.CComputerSystem.iterator* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DestroySubject(dsdk.CSubject* __this);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int vprintf(sbyte* _Format, sbyte* _ArgList);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int fflush(_iobuf* _Stream);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int vfprintf(_iobuf* _Stream, sbyte* _Format, sbyte* _ArgList);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe _iobuf* fopen(sbyte* _FileName, sbyte* _Mode);
 
-    [DllImport("", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = null, SetLastError = true)]
+    [DllImport("msvcr90", CharSet = CharSet.None, CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe long _time64(long* _Time);
@@ -1036,7 +1036,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasEhHandle()
     {
-        return kz() != null;
+        return GetEhHandleValue() != null;
     }
 
     [DebuggerStepThrough]
