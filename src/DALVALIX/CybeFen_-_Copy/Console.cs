@@ -212,7 +212,7 @@ internal partial class Module1
                 return -2;
             }
         }
-        std.bx chosen = order;
+        std.bx chosen = default;
         dsdk.CBootDevice* first = (dsdk.CBootDevice*)@new(5u * 16u);
         dsdk.CBootDevice* last = first;
         for (int i = 0; i < 5; i++)
