@@ -82,9 +82,9 @@ internal partial class Module1
     internal static unsafe void lp(CybeFen.CManagementConsole* _this, int idx)
     {
         WaitForSingleObject(gc, uint.MaxValue);
-        if (idx >= 0 && idx < *(int*)((byte*)_this + 4) && !IsManagedClientClosed(GetManagedClient(_this) + idx))
+        byte* client = (byte*)GetOpenClientAt(_this, idx);
+        if (client != null)
         {
-            byte* client = (byte*)(GetManagedClient(_this) + idx);
             StopUsbPump((CybeFen.CManagedClient*)client);
             DestroyCimMap((dsdk.CCIMMAP*)*(int*)(client + 4));
             delete((void*)*(int*)(client + 4));
@@ -102,19 +102,19 @@ internal partial class Module1
         return *(int*)((byte*)_this + 8);
     }
 
-    // The open session sessionid, or null for an unknown or closed one.
+    // The console's open session sessionid, or null for an unknown or closed one.
     internal static unsafe CybeFen.CManagedClient* GetOpenClient(int sessionid)
     {
-        if (gb == null)
+        return gb == null ? null : GetOpenClientAt((CybeFen.CManagementConsole*)*(int*)gb, sessionid);
+    }
+
+    internal static unsafe CybeFen.CManagedClient* GetOpenClientAt(CybeFen.CManagementConsole* console, int idx)
+    {
+        if (idx < 0 || idx >= *(int*)((byte*)console + 4) || IsManagedClientClosed(GetManagedClient(console) + idx))
         {
             return null;
         }
-        CybeFen.CManagementConsole* console = (CybeFen.CManagementConsole*)*(int*)gb;
-        if (sessionid < 0 || sessionid >= *(int*)((byte*)console + 4) || IsManagedClientClosed(GetManagedClient(console) + sessionid))
-        {
-            return null;
-        }
-        return GetManagedClient(console) + sessionid;
+        return GetManagedClient(console) + idx;
     }
 
     internal static unsafe int dash_poweron(int sessionid)
