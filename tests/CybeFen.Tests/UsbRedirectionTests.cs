@@ -36,6 +36,7 @@ public unsafe class UsbRedirectionTests
         fixed (byte* path = Native.Text(image))
         {
             Assert.Equal(0, Module1.dash_usbredirect_open(session, (sbyte*)path));
+            Assert.True(Module1.dash_usbredirect_open(session, (sbyte*)path) < 0);
         }
         for (int wait = 0; wait < 200 && new FileInfo(image).Length < 2 * disk.Length; wait++)
         {

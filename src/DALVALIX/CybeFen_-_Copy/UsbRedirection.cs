@@ -54,7 +54,10 @@ internal partial class Module1
         }
         if (port <= 0 || connect(socket, &address, 16) != 0)
         {
-            StopUsbRedirection(redirection);
+            if (port > 0)
+            {
+                StopUsbRedirection(redirection);
+            }
             DestroyUsbRedirection(redirection);
             delete(redirection);
             return -3;
