@@ -139,6 +139,26 @@ public unsafe class UsbRedirectionTests
     }
 
     [Fact]
+    public void WriteDataGivesUpWhenTheComputerResetsTheStream()
+    {
+        using (Stream stream = new Stream())
+        {
+            stream.Computer.Send(Stream.Header(2, 0, 512, 3));
+            stream.Read();
+            stream.Computer.LingerState = new LingerOption(true, 0);
+            stream.Computer.Close();
+            Thread write = new Thread(() => Module1.WriteData((uint)stream.Console.Handle.ToInt32(), (_USBInfo*)stream.Info));
+            write.IsBackground = true;
+
+            write.Start();
+
+            Assert.True(write.Join(5000));
+            Assert.Equal(2, stream.State);
+            Assert.Equal(3, *(int*)(stream.Info + 156));
+        }
+    }
+
+    [Fact]
     public void ReadDataWritesAPayloadIntoTheImageAndAwaitsTheNextHeader()
     {
         using (Stream stream = new Stream())

@@ -1350,6 +1350,10 @@ internal partial class Module1
                     *received = 0;
                 }
             }
+            else
+            {
+                return;
+            }
         }
         while (*remaining != 0);
     }
