@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using Xunit;
 
 // Power, boot order and text redirection, each read back through the SDK calls that Module1 declares.
@@ -77,6 +78,35 @@ public unsafe class ComputerTests
 
         Assert.Equal(2, PowerState("power-on"));
         Module1.dash_close(session);
+    }
+
+    // A command that comes while dash_close holds the console's mutex waits for it and finds the session closed.
+    [Fact]
+    public void ACommandThatComesDuringACloseFindsTheSessionClosed()
+    {
+        Func<int, int>[] commands =
+        {
+            session => Module1.Java_com_garlavo_dash_DashJni_dashPoweron(null, null, session),
+            session => Module1.Java_com_garlavo_dash_DashJni_dashSetbootorder(null, null, session, 3, 0, 0, 0, 0),
+            session => Module1.Java_com_garlavo_dash_DashJni_dashTextredirectclose(null, null, session),
+        };
+        foreach (Func<int, int> command in commands)
+        {
+            int session = Native.Open("during-close");
+            int result = 0;
+            Module1.WaitForSingleObject(Module1.gc, uint.MaxValue);
+            Thread running = new Thread(() => result = command(session));
+            running.Start();
+            running.Join(300);
+            Module1.dash_close(session);
+            Module1.ReleaseMutex(Module1.gc);
+            running.Join();
+            Assert.True(result < 0);
+        }
+
+        Assert.Equal(8, PowerState("during-close"));
+        Assert.Equal(new[] { "Hard Disk", "CD/DVD", "Network" }, BootOrder("during-close"));
+        Assert.Equal("ping", ConsoleEcho("during-close"));
     }
 
     [Fact]

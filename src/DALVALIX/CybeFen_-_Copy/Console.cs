@@ -102,7 +102,8 @@ internal partial class Module1
         return *(int*)((byte*)_this + 8);
     }
 
-    // The console's open session sessionid, or null for an unknown or closed one.
+    // The console's open session sessionid, or null for an unknown or closed one; the caller holds gc
+    // while it uses the session.
     internal static unsafe CybeFen.CManagedClient* GetOpenClient(int sessionid)
     {
         return gb == null ? null : GetOpenClientAt((CybeFen.CManagementConsole*)*(int*)gb, sessionid);
@@ -119,9 +120,11 @@ internal partial class Module1
 
     internal static unsafe int dash_poweron(int sessionid)
     {
+        WaitForSingleObject(gc, uint.MaxValue);
         CybeFen.CManagedClient* client = GetOpenClient(sessionid);
         if (client == null)
         {
+            ReleaseMutex(gc);
             return -1;
         }
         int result = 0;
@@ -142,14 +145,17 @@ internal partial class Module1
         }
         ReleaseComputerSystemIterator(&end, 0u);
         ReleaseComputerSystemIterator(&it, 0u);
+        ReleaseMutex(gc);
         return result;
     }
 
     internal static unsafe int dash_textredirect_close(int sessionid)
     {
+        WaitForSingleObject(gc, uint.MaxValue);
         CybeFen.CManagedClient* client = GetOpenClient(sessionid);
         if (client == null)
         {
+            ReleaseMutex(gc);
             return -1;
         }
         dsdk.CTextRedirection.iterator it;
@@ -166,15 +172,18 @@ internal partial class Module1
         }
         ReleaseTextRedirectionIterator(&end, 0u);
         ReleaseTextRedirectionIterator(&it, 0u);
+        ReleaseMutex(gc);
         return 0;
     }
 
     // boot1..boot5: 1-based positions in the current boot order, 0 for an empty slot.
     internal static unsafe int dash_setbootorder(int sessionid, int boot1, int boot2, int boot3, int boot4, int boot5)
     {
+        WaitForSingleObject(gc, uint.MaxValue);
         CybeFen.CManagedClient* client = GetOpenClient(sessionid);
         if (client == null)
         {
+            ReleaseMutex(gc);
             return -1;
         }
         int result = -3;
@@ -195,6 +204,7 @@ internal partial class Module1
         }
         DestroyBootConfigIterator(&end);
         DestroyBootConfigIterator(&it);
+        ReleaseMutex(gc);
         return result;
     }
 
