@@ -45,9 +45,12 @@ public unsafe class UsbRedirectionTests
         byte[] served = File.ReadAllBytes(image);
         Assert.Equal(disk.Concat(disk), served);
         Assert.Equal(2u, UsbState(host));
+        string socket = "/proc/self/fd/" + *(uint*)((byte*)Module1.GetOpenClient(session) + 24);
+        Assert.True(File.Exists(socket));
 
         Assert.Equal(0, Module1.Java_com_garlavo_dash_DashJni_dashUsbredirectclose(null, null, session));
 
+        Assert.False(File.Exists(socket));
         Assert.Equal(3u, UsbState(host));
         byte* client = (byte*)Module1.GetOpenClient(session);
         Assert.Equal(0, *(int*)(client + 12));

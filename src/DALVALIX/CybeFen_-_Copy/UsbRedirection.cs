@@ -1,10 +1,17 @@
 using System;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using System.Security;
 using System.Threading;
 
 // USB redirection: serves a disk image to the session's computer over its redirection stream.
 internal partial class Module1
 {
+    [DllImport("ws2_32", CharSet = CharSet.None, CallingConvention = CallingConvention.StdCall, ExactSpelling = false, SetLastError = true)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int closesocket(uint s);
+
     internal static unsafe int dash_usbredirect_open(int sessionid, sbyte* image)
     {
         WaitForSingleObject(gc, uint.MaxValue);
@@ -133,6 +140,7 @@ internal partial class Module1
         GCHandle pump = GCHandle.FromIntPtr(new IntPtr(*(int*)(fields + 28)));
         ((Thread)pump.Target).Join();
         pump.Free();
+        closesocket(*(uint*)(fields + 24));
         DestroyUsbRedirection(redirection);
         delete(redirection);
         byte* info = (byte*)*(int*)(fields + 16);
