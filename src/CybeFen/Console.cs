@@ -97,7 +97,7 @@ internal partial class Module1
     }
 
     // The session's SDK client, 0 when it has none.
-    internal static unsafe int ml(CybeFen.CManagedClient* _this)
+    internal static unsafe int GetSdkClient(CybeFen.CManagedClient* _this)
     {
         return *(int*)((byte*)_this + 8);
     }
@@ -130,7 +130,7 @@ internal partial class Module1
         int result = 0;
         dsdk.CComputerSystem.iterator it;
         dsdk.CComputerSystem.iterator end;
-        EnumerateComputerSystems(&it, (dsdk.IClient*)ml(client), false);
+        EnumerateComputerSystems(&it, (dsdk.IClient*)GetSdkClient(client), false);
         EndComputerSystems(&end);
         while (ComputerSystemIteratorNotEqual(&it, &end))
         {
@@ -160,7 +160,7 @@ internal partial class Module1
         }
         dsdk.CTextRedirection.iterator it;
         dsdk.CTextRedirection.iterator end;
-        EnumerateTextRedirections(&it, (dsdk.IClient*)ml(client), false);
+        EnumerateTextRedirections(&it, (dsdk.IClient*)GetSdkClient(client), false);
         EndTextRedirections(&end);
         while (TextRedirectionIteratorNotEqual(&it, &end))
         {
@@ -189,7 +189,7 @@ internal partial class Module1
         int result = -3;
         dsdk.CBootConfig.iterator it;
         dsdk.CBootConfig.iterator end;
-        EnumerateBootConfigs(&it, (dsdk.IClient*)ml(client), false);
+        EnumerateBootConfigs(&it, (dsdk.IClient*)GetSdkClient(client), false);
         EndBootConfigs(&end);
         while (result == -3 && BootConfigIteratorNotEqual(&it, &end))
         {

@@ -830,7 +830,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsStartupPending()
     {
-        return jl() && !da || jm() && !dc && __native_startup_state == default(__enative_startup_state);
+        return HasPerProcessInitialization() && !da || HasNativeInitialization() && !dc && __native_startup_state == default(__enative_startup_state);
     }
 
     internal static void ResetDomainActive()
@@ -1246,7 +1246,7 @@ internal partial class Module1
         {
             return true;
         }
-        return ml(_this) == 0;
+        return GetSdkClient(_this) == 0;
     }
 
     internal static unsafe void* ReleaseUsbRedirectionIterator(dsdk.CUSBRedirection.iterator* _this, uint __flags)

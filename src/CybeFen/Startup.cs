@@ -85,14 +85,14 @@ internal partial class Module1
 
     // The module has per-process initialization (the process exit list).
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool jl()
+    internal static bool HasPerProcessInitialization()
     {
         return true;
     }
 
     // The module has native initialization.
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool jm()
+    internal static bool HasNativeInitialization()
     {
         return true;
     }

@@ -30,7 +30,7 @@ internal partial class Module1
         dsdk.CUSBRedirection* redirection = null;
         dsdk.CUSBRedirection.iterator it;
         dsdk.CUSBRedirection.iterator end;
-        EnumerateUsbRedirections(&it, (dsdk.IClient*)ml(client), false);
+        EnumerateUsbRedirections(&it, (dsdk.IClient*)GetSdkClient(client), false);
         EndUsbRedirections(&end);
         if (UsbRedirectionIteratorNotEqual(&it, &end))
         {

@@ -43,7 +43,7 @@ internal static unsafe class Native
         int session = Open(host);
         try
         {
-            return read((System.IntPtr)Module1.ml(Module1.GetOpenClient(session)));
+            return read((System.IntPtr)Module1.GetSdkClient(Module1.GetOpenClient(session)));
         }
         finally
         {
