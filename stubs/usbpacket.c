@@ -40,7 +40,7 @@ _Static_assert(sizeof(usb_info) == 428, "size");
 static void await_header(usb_info *info)
 {
     info->state = 1;
-    info->expected = 16;
+    info->expected = sizeof(usb_header);
     info->received = 0;
 }
 

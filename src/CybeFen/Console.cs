@@ -37,9 +37,9 @@ internal partial class Module1
         ConstructBlock(&portBlock, portText);
         ConstructBlock(&userBlock, user);
         ConstructBlock(&empty, none);
-        dsdk.CSubject* subject = (dsdk.CSubject*)@new(16u);
+        dsdk.CSubject* subject = (dsdk.CSubject*)@new((uint)sizeof(dsdk.CSubject));
         ConstructSubject(subject, &userBlock, password, &empty, &empty, 0u);
-        dsdk.CCIMMAP* map = (dsdk.CCIMMAP*)@new(192u);
+        dsdk.CCIMMAP* map = (dsdk.CCIMMAP*)@new((uint)sizeof(dsdk.CCIMMAP));
         ConstructCimMap(map, &hostBlock, &portBlock);
         dsdk.IClient* client = GetCimClient(map, subject);
         DestroyBlock(&portBlock);
@@ -223,7 +223,7 @@ internal partial class Module1
             }
         }
         std.bx chosen = default;
-        dsdk.CBootDevice* first = (dsdk.CBootDevice*)@new(5u * 16u);
+        dsdk.CBootDevice* first = (dsdk.CBootDevice*)@new(5u * (uint)sizeof(dsdk.CBootDevice));
         dsdk.CBootDevice* last = first;
         for (int i = 0; i < 5; i++)
         {

@@ -34,7 +34,7 @@ internal partial class Module1
         EndUsbRedirections(&end);
         if (UsbRedirectionIteratorNotEqual(&it, &end))
         {
-            redirection = (dsdk.CUSBRedirection*)@new(16u);
+            redirection = (dsdk.CUSBRedirection*)@new((uint)sizeof(dsdk.CUSBRedirection));
             DereferenceUsbRedirection(&it, redirection);
         }
         ReleaseUsbRedirectionIterator(&end, 0u);
@@ -69,8 +69,8 @@ internal partial class Module1
             delete(redirection);
             return -3;
         }
-        byte* info = (byte*)@new(428u);
-        for (int i = 0; i < 428; i++)
+        byte* info = (byte*)@new((uint)sizeof(_USBInfo));
+        for (int i = 0; i < sizeof(_USBInfo); i++)
         {
             info[i] = 0;
         }
