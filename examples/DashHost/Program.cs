@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 using System.Threading;
 
 // Does the Java host's part: calls CybeFen's entry points as com.garlavo.dash.DashJni would, and
@@ -57,7 +58,7 @@ internal static class Program
 
     private static byte[] Text(string text)
     {
-        return System.Text.Encoding.UTF8.GetBytes(text + "\0");
+        return Encoding.UTF8.GetBytes(text + "\0");
     }
 
     private static bool Same(byte[] served, byte[] disk)

@@ -1,3 +1,4 @@
+using System;
 using System.Text;
 using Xunit;
 
@@ -38,12 +39,12 @@ internal static unsafe class Native
     }
 
     // The SDK client of a new session on host, for reading the computer back; closed after use.
-    internal static T ThroughSdk<T>(string host, System.Func<System.IntPtr, T> read)
+    internal static T ThroughSdk<T>(string host, Func<IntPtr, T> read)
     {
         int session = Open(host);
         try
         {
-            return read((System.IntPtr)Module1.GetSdkClient(Module1.GetOpenClient(session)));
+            return read((IntPtr)Module1.GetSdkClient(Module1.GetOpenClient(session)));
         }
         finally
         {

@@ -61,14 +61,14 @@ public unsafe class UsbRedirectionTests
     }
 
     // ReadData on one end of a loopback connection; the test writes the computer's side.
-    private sealed class Stream : IDisposable
+    private sealed class RedirectionStream : IDisposable
     {
         internal readonly Socket Computer;
         internal readonly Socket Console;
         internal readonly byte* Info;
         internal readonly string Image = Path.GetTempFileName();
 
-        internal Stream()
+        internal RedirectionStream()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -77,8 +77,8 @@ public unsafe class UsbRedirectionTests
             Console = listener.AcceptSocket();
             listener.Stop();
             Module1.SetReceiveTimeout((uint)Console.Handle.ToInt32());
-            Info = (byte*)Module1.@new(428u);
-            for (int i = 0; i < 428; i++)
+            Info = (byte*)Module1.@new((uint)sizeof(_USBInfo));
+            for (int i = 0; i < sizeof(_USBInfo); i++)
             {
                 Info[i] = 0;
             }
@@ -122,9 +122,9 @@ public unsafe class UsbRedirectionTests
     [Fact]
     public void ReadDataWaitsForAHeaderThatArrivesInPieces()
     {
-        using (Stream stream = new Stream())
+        using (RedirectionStream stream = new RedirectionStream())
         {
-            byte[] header = Stream.Header(2, 0, 512, 3);
+            byte[] header = RedirectionStream.Header(2, 0, 512, 3);
             stream.Computer.Send(header, 0, 10, SocketFlags.None);
 
             stream.Read();
@@ -144,9 +144,9 @@ public unsafe class UsbRedirectionTests
     [Fact]
     public void WriteDataGivesUpWhenTheComputerResetsTheStream()
     {
-        using (Stream stream = new Stream())
+        using (RedirectionStream stream = new RedirectionStream())
         {
-            stream.Computer.Send(Stream.Header(2, 0, 512, 3));
+            stream.Computer.Send(RedirectionStream.Header(2, 0, 512, 3));
             stream.Read();
             stream.Computer.LingerState = new LingerOption(true, 0);
             stream.Computer.Close();
@@ -164,10 +164,10 @@ public unsafe class UsbRedirectionTests
     [Fact]
     public void ReadDataWritesAPayloadIntoTheImageAndAwaitsTheNextHeader()
     {
-        using (Stream stream = new Stream())
+        using (RedirectionStream stream = new RedirectionStream())
         {
             byte[] payload = { 1, 2, 3, 4, 5, 6, 7, 8 };
-            stream.Computer.Send(Stream.Header(3, 4, 4, 2));
+            stream.Computer.Send(RedirectionStream.Header(3, 4, 4, 2));
             stream.Read();
             Assert.Equal(3, stream.State);
             Assert.Equal(8, stream.Expected);
