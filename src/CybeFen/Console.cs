@@ -9,9 +9,9 @@ internal partial class Module1
     [FixedAddressValueType]
     internal static unsafe CybeFen.GlobalCon* gb;
 
-    // the console's mutex: guards the session table
+    // guards the session table
     [FixedAddressValueType]
-    internal static unsafe void* gc;
+    internal static unsafe void* ConsoleMutex;
 
     [DllImport("dsdk", CharSet = CharSet.None, CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -54,7 +54,7 @@ internal partial class Module1
             delete(subject);
             return -1;
         }
-        WaitForSingleObject(gc, uint.MaxValue);
+        WaitForSingleObject(ConsoleMutex, uint.MaxValue);
         CybeFen.CManagementConsole* console = (CybeFen.CManagementConsole*)*(int*)gb;
         int count = *(int*)((byte*)console + 4);
         CybeFen.CManagedClient* table = (CybeFen.CManagedClient*)@new((uint)((count + 1) * sizeof(CybeFen.CManagedClient)));
@@ -74,14 +74,14 @@ internal partial class Module1
         *(std.NativeBlock*)(added + 32) = hostBlock;
         *(int*)console = (int)table;
         *(int*)((byte*)console + 4) = count + 1;
-        ReleaseMutex(gc);
+        ReleaseMutex(ConsoleMutex);
         return count;
     }
 
     // The console's Close: ends the session idx.
     internal static unsafe void lp(CybeFen.CManagementConsole* _this, int idx)
     {
-        WaitForSingleObject(gc, uint.MaxValue);
+        WaitForSingleObject(ConsoleMutex, uint.MaxValue);
         byte* client = (byte*)GetOpenClientAt(_this, idx);
         if (client != null)
         {
@@ -93,7 +93,7 @@ internal partial class Module1
             DestroyBlock((std.NativeBlock*)(client + 32));
             *(client + 22) = 1;
         }
-        ReleaseMutex(gc);
+        ReleaseMutex(ConsoleMutex);
     }
 
     // The session's SDK client, 0 when it has none.
@@ -102,8 +102,8 @@ internal partial class Module1
         return *(int*)((byte*)_this + 8);
     }
 
-    // The console's open session sessionid, or null for an unknown or closed one; the caller holds gc
-    // while it uses the session.
+    // The console's open session sessionid, or null for an unknown or closed one; the caller
+    // holds ConsoleMutex while it uses the session.
     internal static unsafe CybeFen.CManagedClient* GetOpenClient(int sessionid)
     {
         return gb == null ? null : GetOpenClientAt((CybeFen.CManagementConsole*)*(int*)gb, sessionid);
@@ -120,11 +120,11 @@ internal partial class Module1
 
     internal static unsafe int dash_poweron(int sessionid)
     {
-        WaitForSingleObject(gc, uint.MaxValue);
+        WaitForSingleObject(ConsoleMutex, uint.MaxValue);
         CybeFen.CManagedClient* client = GetOpenClient(sessionid);
         if (client == null)
         {
-            ReleaseMutex(gc);
+            ReleaseMutex(ConsoleMutex);
             return -1;
         }
         int result = 0;
@@ -145,17 +145,17 @@ internal partial class Module1
         }
         ReleaseComputerSystemIterator(&end, 0u);
         ReleaseComputerSystemIterator(&it, 0u);
-        ReleaseMutex(gc);
+        ReleaseMutex(ConsoleMutex);
         return result;
     }
 
     internal static unsafe int dash_textredirect_close(int sessionid)
     {
-        WaitForSingleObject(gc, uint.MaxValue);
+        WaitForSingleObject(ConsoleMutex, uint.MaxValue);
         CybeFen.CManagedClient* client = GetOpenClient(sessionid);
         if (client == null)
         {
-            ReleaseMutex(gc);
+            ReleaseMutex(ConsoleMutex);
             return -1;
         }
         dsdk.CTextRedirection.iterator it;
@@ -172,18 +172,18 @@ internal partial class Module1
         }
         ReleaseTextRedirectionIterator(&end, 0u);
         ReleaseTextRedirectionIterator(&it, 0u);
-        ReleaseMutex(gc);
+        ReleaseMutex(ConsoleMutex);
         return 0;
     }
 
     // boot1..boot5: 1-based positions in the current boot order, 0 for an empty slot.
     internal static unsafe int dash_setbootorder(int sessionid, int boot1, int boot2, int boot3, int boot4, int boot5)
     {
-        WaitForSingleObject(gc, uint.MaxValue);
+        WaitForSingleObject(ConsoleMutex, uint.MaxValue);
         CybeFen.CManagedClient* client = GetOpenClient(sessionid);
         if (client == null)
         {
-            ReleaseMutex(gc);
+            ReleaseMutex(ConsoleMutex);
             return -1;
         }
         int result = -3;
@@ -204,7 +204,7 @@ internal partial class Module1
         }
         DestroyBootConfigIterator(&end);
         DestroyBootConfigIterator(&it);
-        ReleaseMutex(gc);
+        ReleaseMutex(ConsoleMutex);
         return result;
     }
 

@@ -830,7 +830,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsStartupPending()
     {
-        return HasPerProcessInitialization() && !da || HasNativeInitialization() && !dc && __native_startup_state == default(__enative_startup_state);
+        return jl() && !da || jm() && !dc && __native_startup_state == default(__enative_startup_state);
     }
 
     internal static void ResetDomainActive()
@@ -1183,7 +1183,7 @@ internal partial class Module1
             }
         }
         gb = created;
-        gc = CreateMutexW(null, 0, null);
+        ConsoleMutex = CreateMutexW(null, 0, null);
         return 0;
     }
 

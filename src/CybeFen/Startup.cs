@@ -85,14 +85,14 @@ internal partial class Module1
 
     // The module has per-process initialization (the process exit list).
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasPerProcessInitialization()
+    internal static bool jl()
     {
         return true;
     }
 
     // The module has native initialization.
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasNativeInitialization()
+    internal static bool jm()
     {
         return true;
     }

@@ -14,9 +14,9 @@ internal partial class Module1
 
     internal static unsafe int dash_usbredirect_open(int sessionid, sbyte* image)
     {
-        WaitForSingleObject(gc, uint.MaxValue);
+        WaitForSingleObject(ConsoleMutex, uint.MaxValue);
         int result = OpenUsbRedirection(GetOpenClient(sessionid), image);
-        ReleaseMutex(gc);
+        ReleaseMutex(ConsoleMutex);
         return result;
     }
 
@@ -117,13 +117,13 @@ internal partial class Module1
 
     internal static unsafe int dash_usbredirect_close(int sessionid)
     {
-        WaitForSingleObject(gc, uint.MaxValue);
+        WaitForSingleObject(ConsoleMutex, uint.MaxValue);
         CybeFen.CManagedClient* client = GetOpenClient(sessionid);
         if (client != null)
         {
             StopUsbPump(client);
         }
-        ReleaseMutex(gc);
+        ReleaseMutex(ConsoleMutex);
         return client == null ? -1 : 0;
     }
 

@@ -94,12 +94,12 @@ public unsafe class ComputerTests
         {
             int session = Native.Open("during-close");
             int result = 0;
-            Module1.WaitForSingleObject(Module1.gc, uint.MaxValue);
+            Module1.WaitForSingleObject(Module1.ConsoleMutex, uint.MaxValue);
             Thread running = new Thread(() => result = command(session));
             running.Start();
             running.Join(300);
             Module1.dash_close(session);
-            Module1.ReleaseMutex(Module1.gc);
+            Module1.ReleaseMutex(Module1.ConsoleMutex);
             running.Join();
             Assert.True(result < 0);
         }

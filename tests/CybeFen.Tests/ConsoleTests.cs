@@ -12,7 +12,7 @@ public unsafe class ConsoleTests
 
         Assert.Equal(1000, version);
         Assert.True(Module1.gb != null);
-        Assert.True(Module1.gc != null);
+        Assert.True(Module1.ConsoleMutex != null);
         CybeFen.CManagementConsole* console = (CybeFen.CManagementConsole*)*(int*)Module1.gb;
         Assert.True(console != null);
         Assert.Equal(0, *(int*)((byte*)console + 4));
